@@ -46,10 +46,10 @@ public class GameTests
     [Fact]
     public void UnknownCommandIsReportedBelowTheEarlierOutput()
     {
-        string output = Last(Play("help", "dance"));
-        Assert.Contains("List of commands", output);
-        Assert.Contains(">dance\nincorrect command\n", output);
-        Assert.Contains("[fuzzyBeep]", Play("dance"));
+        string output = Play("help", "dance");
+        Assert.Contains("[fuzzyBeep]", output);
+        Assert.Contains("List of commands", Last(output));
+        Assert.Contains(">dance\nincorrect command\n", Last(output));
     }
 
     [Fact]
