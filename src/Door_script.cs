@@ -40,9 +40,12 @@ public class Door_script : MonoBehaviour
     {
         if (SharedValues_script.solvedDoor && SharedValues_script.nearDoor)
         {
-            // Reset before destroying, because OnCollisionExit2D may not run for a destroyed
-            // object and the flag would open the next door touched.
+            // Clear all door state before destroying, because OnCollisionExit2D may not run for a
+            // destroyed object: the flag would open the next door touched, and the terminal would
+            // stay in answer mode.
             SharedValues_script.solvedDoor = false;
+            SharedValues_script.nearDoor = false;
+            SharedValues_script.doorNum = 0;
             Destroy(this.gameObject);
         }
     }

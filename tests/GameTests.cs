@@ -76,6 +76,9 @@ public class GameTests
         output = Last(Play("@door " + door + " What opens me?", answer));
         Assert.Contains("\n" + greeting + "\n", output);
         Assert.EndsWith("(the door is gone)\n", output);
+
+        // With the door gone the terminal takes commands again.
+        Assert.Contains("List of commands", Last(Play("@door " + door + " What opens me?", answer, "help")));
     }
 
     [Fact]
