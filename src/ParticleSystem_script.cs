@@ -14,8 +14,7 @@ public class ParticleSystem_script : MonoBehaviour
 	
 	void FixedUpdate ()
 	{
-            // Subtracting -6 puts the emitter 6 units above the player, e.g. a player at (2, 1)
-            // gives (2, 7).
-            this.transform.position = new Vector2(player.transform.position.x, player.transform.position.y - (-6));
+            // Puts the emitter 6 units above the player, e.g. a player at (2, 1) gives (2, 7).
+            this.transform.position = new Vector2(player.transform.position.x, player.transform.position.y + 6);
     }
 }
