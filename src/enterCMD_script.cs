@@ -55,7 +55,7 @@ public class enterCMD_script : MonoBehaviour
     void checkCMD(string cmd)
     {
         // Clears the field first so the next entry starts empty whatever the command does.
-        this.inputField.GetComponent<InputField>().text = "";
+        this.inputField.text = "";
         // Away from a door the input is a command; at a door it is treated only as an answer and
         // commands are not recognized.
         if (!SharedValues_script.nearDoor)
